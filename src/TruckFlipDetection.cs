@@ -28,7 +28,7 @@ public class TruckFlipDetection : MonoBehaviour
 			{
 				startTimer.Stop();
 				// Lifting by 10 units gives the upright truck room to drop back onto the road.
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = new Quaternion(0,0,0,1);
 				transform.position = new Vector3(transform.position.x,transform.position.y+10,transform.position.z);
 			}
 		}

@@ -42,7 +42,7 @@ public class ScriptTests
 		Frames(20);
 		Assert.Equal(201, truck.transform.position.y);
 		Frames(2);
-		Assert.Equal(new Quaternion(0, 0, 0, 0), truck.transform.rotation);
+		Assert.Equal(new Quaternion(0, 0, 0, 1), truck.transform.rotation);
 		Assert.Equal(211, truck.transform.position.y);
 		Assert.Equal(301, other.transform.position.y);
 	}
