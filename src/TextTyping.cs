@@ -30,8 +30,7 @@ public class TextTyping : MonoBehaviour
 
 		if(currentIndex < text.Length)
 		{
-			char[] textArray = text.ToCharArray();
-			textMesh.text+=textArray[currentIndex++]; 
+			textMesh.text+=text[currentIndex++]; 
 			// The index goes in by value, so the currentTextIndex field always stays 0.
 			StartCoroutine(typeText(textMesh,text,currentIndex));
 		}
