@@ -15,10 +15,10 @@ public class TruckFlipDetection : MonoBehaviour
 	void Update()  
 	{		
 		// Local up in world space. When the truck is on its roof, this points at the ground.
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 						
 		// This check runs before the timer is started again below in the same frame.
-		if (startTimer.Toggle()==true &&Physics.Raycast(transform.position, fwd,out hit, 5)) 
+		if (startTimer.Toggle()==true &&Physics.Raycast(transform.position, up,out hit, 5)) 
 		{			
 			Debug.DrawLine(transform.position,hit.point,Color.red);
 			
@@ -34,7 +34,7 @@ public class TruckFlipDetection : MonoBehaviour
 		}
 
 		// A hit within 5 units on Street or Grass means the truck is upside down.
-		if(Physics.Raycast(transform.position,fwd,out hit,5))
+		if(Physics.Raycast(transform.position,up,out hit,5))
 		{
 			Debug.DrawLine(transform.position,hit.point,Color.red);
 			
